@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using MelonLoader;
 
+[assembly: MelonInfo(typeof(TranslateUpdaterMod.TranslateUpdater), "TranslateUpdater", "1.0.0", "ExampleUser")]
 
 namespace TranslateUpdaterMod
 {
@@ -13,7 +14,7 @@ namespace TranslateUpdaterMod
         /// Relative path, resolved against the process working directory.
         /// </summary>
         private const string LocalPath = "Translate.txt";
-        private const string RemoteURL = "https://raw.githubusercontent.com/ExampleUser/Schedule1_Andaluz/AutoTranslator/Translation/es/Text/Translate.txt";
+        private static readonly string RemoteURL = Environment.GetEnvironmentVariable("TRANSLATE_URL") ?? "https://raw.githubusercontent.com/ExampleUser/Schedule1_Andaluz/AutoTranslator/Translation/es/Text/Translate.txt";
 
         [Obsolete]
         public override void OnApplicationStart()
