@@ -29,7 +29,7 @@ namespace TranslateUpdaterMod
         {
             try
             {
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
                 string remote = await client.GetStringAsync(RemoteURL);
                 // A missing file counts as empty content, so any non-empty remote text gets
                 // written.
